@@ -1,0 +1,7 @@
+namespace Interfaces.Modules
+{
+    public interface IPaymentMethodTypeManager
+    {
+        void RefreshMappingData();
+    }
+}
