@@ -47,13 +47,13 @@ namespace Garvifen.Dispatcher.Infrastructure.Features
                 Logger.Info($"GetPaymentMethods completed. Получено {result.Data.PaymentMethodTypes.Count} методов, " +
                     $"PosPaymentMethodId = {result.Data.PosPayMethodId}");
 
-                var gatewaysCount = 0;
+                var paymentMethodTypesCount = 0;
 
                 // An empty list skips the database write and leaves the stored method types as
                 // they are; the reported count then stays 0.
                 if (!result.Data.PaymentMethodTypes.IsEmpty())
                 {
-                    gatewaysCount = _dbManager.UpdatePaymentMethodTypes(result.Data.PaymentMethodTypes);
+                    paymentMethodTypesCount = _dbManager.UpdatePaymentMethodTypes(result.Data.PaymentMethodTypes);
                 }
 
                 // A missing terminal method id leaves the stored one unchanged rather than
@@ -67,7 +67,7 @@ namespace Garvifen.Dispatcher.Infrastructure.Features
                 // came back, so the mapping is rebuilt from whatever is stored.
                 _paymentMethodTypeManager.RefreshMappingData();
 
-                return new DomainCommandResult<int>(true, gatewaysCount, null);
+                return new DomainCommandResult<int>(true, paymentMethodTypesCount, null);
             }
             catch (Exception e)
             {
